@@ -1,0 +1,8 @@
+namespace jalneLio.Common.Enums
+{
+	public enum ProgramType
+	{
+		Bonus,
+		Discount
+	}
+}

@@ -1,0 +1,6 @@
+namespace jalneLio.Common.Enums
+{
+	public enum WalletNotificationType
+	{
+	}
+}
