@@ -31,7 +31,7 @@ namespace midaRex.Pos.Synchronization.Services
     {
         private const string SendPosStatsMethodName = "sendPosStats";
         private const string SendPosMetricsMethodName = "sendPosMetrics";
-        private static readonly ILog Log = BraratroBizLogManager.GetLogger(typeof(ServerCommandsService));
+        private static readonly ILog Log = BraratroBizLogManager.GetLogger(typeof(PosMonitoringService));
         private readonly ISessionManager sessionManager;
         private readonly ISyncClientContainer syncClientContainer;
         private readonly PosServerState posServerState;

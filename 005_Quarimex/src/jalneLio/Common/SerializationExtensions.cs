@@ -22,5 +22,13 @@ namespace jalneLio.Common
 				return Encoding.UTF8.GetString(stream.ToArray());
 			}
 		}
+
+		public static T FromJson<T>(this string json, IEnumerable<Type> knownTypes = null)
+		{
+			using (var stream = new MemoryStream(Encoding.UTF8.GetBytes(json)))
+			{
+				return (T)new DataContractJsonSerializer(typeof(T), knownTypes).ReadObject(stream);
+			}
+		}
 	}
 }

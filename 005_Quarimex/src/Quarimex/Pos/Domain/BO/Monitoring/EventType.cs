@@ -1,0 +1,9 @@
+namespace Quarimex.Pos.Domain.BO.Monitoring
+{
+	public enum EventType
+	{
+		PosOfflineStart,
+		FailedPayment,
+		PosAvailabilityChanged
+	}
+}

@@ -1,0 +1,6 @@
+namespace Quarimex.Pos.Domain.BO.Monitoring
+{
+	public enum FailedPaymentReason
+	{
+	}
+}

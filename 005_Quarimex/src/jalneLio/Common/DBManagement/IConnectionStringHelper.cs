@@ -1,0 +1,7 @@
+namespace jalneLio.Common.DBManagement
+{
+	public interface IConnectionStringHelper
+	{
+		string GetConnectionString();
+	}
+}

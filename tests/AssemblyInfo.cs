@@ -1,0 +1,4 @@
+using Xunit;
+
+// The tests share the POS's static clock and repositories.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
