@@ -77,7 +77,7 @@ namespace midaRex.Pos.Synchronization.Services
                 posServerState.BizDomainToSync = response.BizDomainToSync;
                 posServerState.BizPortToSync = response.BizPortToSync;
 
-                if (!posServerState.TryUpdateResyncInterval(posServerState.ResyncIntervalInSeconds))
+                if (!posServerState.TryUpdateResyncInterval(response.ResyncIntervalInSeconds))
                     response.ResyncIntervalInSeconds = posServerState.ResyncIntervalInSeconds;
 
                 UpdatePosSettings(syncRequest, response);

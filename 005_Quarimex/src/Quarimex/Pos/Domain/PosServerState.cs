@@ -1,4 +1,5 @@
 using System;
+using Quarimex.Pos.Domain.BO;
 
 namespace Quarimex.Pos.Domain
 {
@@ -35,6 +36,19 @@ namespace Quarimex.Pos.Domain
 		public int BizPortToSync { get; set; }
 
 		public int ResyncIntervalInSeconds { get; private set; } = 60;
+
+		/// <summary>
+		/// Takes this POS's identity and what Main last told it from the stored settings.
+		/// </summary>
+		public void Load(PosSettings settings)
+		{
+			PosId = settings.Id;
+			LastConfirmedSessionId = settings.LastConfirmedSessionId;
+			BizDomainToSync = settings.BizDomainToSync;
+			BizPortToSync = settings.BizPortToSync;
+			IsHttpSyncPermitted = settings.IsHttpSyncPermitted;
+			TryUpdateResyncInterval(settings.ResyncIntervalInSeconds);
+		}
 
 		/// <summary>
 		/// Takes a positive interval; any other is refused and the current one stays.
