@@ -3,7 +3,7 @@ using System;
 using midaRex.Pos.Synchronization.Jobs;
 using jalneLio.Common;
 using jalneLio.Common.Logging;
-using Quarimex.Pos.Domain.Repositories;
+using static Quarimex.Pos.Domain.Repositories;
 
 namespace Quarimex.Pos.Host.Jobs
 {

@@ -71,7 +71,7 @@ namespace Quarimex.Pos.Host.DI.Modules
             // below receives every one of them.
             builder.RegisterType<ServiceHostInitializer<QuarimexPosController, IQuarimexService>>().As<IServiceHostInitializer>();
             builder.RegisterType<ServiceHostInitializer<QuarimexPosGuestsController, IQuarimexGuestsService>>().As<IServiceHostInitializer>();
-            builder.RegisterType<ServiceHostInitializer<QuarimexPosConfigurationController, IServiceHostInitializer>>().As<IServiceHostInitializer>();
+            builder.RegisterType<ServiceHostInitializer<QuarimexPosConfigurationController, IQuarimexPosConfigurationService>>().As<IServiceHostInitializer>();
 
             // Select is deferred, so Initialize runs for each initializer only when the sequence
             // is enumerated, not when the hoster is registered.

@@ -1,0 +1,6 @@
+namespace midaRex.Pos.Synchronization.Services
+{
+	public class UniformSynchronizeService
+	{
+	}
+}

@@ -1,0 +1,10 @@
+namespace LoyaltyProgramEngine
+{
+	public interface ILoyaltyEnginePrintService
+	{
+	}
+
+	public class LoyaltyEnginePrintService : ILoyaltyEnginePrintService
+	{
+	}
+}

@@ -1,0 +1,13 @@
+namespace LoyaltyProgramEngine.Razor
+{
+	public interface IPrintService
+	{
+	}
+
+	public class RazorPrintService : IPrintService
+	{
+		public RazorPrintService(bool cacheTemplates, bool debugTemplates, bool lockRazorEngineUsage)
+		{
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace Quarimex.Pos.Contracts
+{
+	public interface IQuarimexPosService
+	{
+	}
+}

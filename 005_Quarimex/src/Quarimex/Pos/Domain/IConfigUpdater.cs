@@ -1,0 +1,6 @@
+namespace Quarimex.Pos.Domain
+{
+	public interface IConfigUpdater
+	{
+	}
+}

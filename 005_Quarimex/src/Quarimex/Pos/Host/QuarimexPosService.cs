@@ -1,0 +1,8 @@
+using Quarimex.Pos.Contracts;
+
+namespace Quarimex.Pos.Host
+{
+	public class QuarimexPosService : IQuarimexPosService
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using jalneLio.Common.DBManagement;
+
+namespace Quarimex.Pos.Upgrades
+{
+	public class UpgradesRegistry : IUpgradesRegistry
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace jalneLio.Common.Domain
+{
+	public interface ISharedCacheProvider
+	{
+	}
+}

@@ -1,0 +1,8 @@
+namespace jalneLio.Common.Enums
+{
+	public enum SessionType
+	{
+		Default,
+		Lncorporation
+	}
+}

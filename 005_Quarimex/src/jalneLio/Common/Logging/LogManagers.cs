@@ -1,0 +1,10 @@
+namespace jalneLio.Common.Logging
+{
+	public interface ILogManager
+	{
+	}
+
+	public class CombinedLogManager
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using Quarimex.Pos.Domain;
+
+namespace midaRex.Pos.Common.Config
+{
+	public class ConfigUpdater : IConfigUpdater
+	{
+	}
+}

@@ -1,0 +1,10 @@
+namespace midaRex.Pos.Common
+{
+	public interface IPosUtils
+	{
+	}
+
+	public class PosUtils : IPosUtils
+	{
+	}
+}

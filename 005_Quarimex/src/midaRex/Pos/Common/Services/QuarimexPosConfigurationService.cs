@@ -1,0 +1,6 @@
+namespace midaRex.Pos.Common.Services
+{
+	public class QuarimexPosConfigurationService
+	{
+	}
+}

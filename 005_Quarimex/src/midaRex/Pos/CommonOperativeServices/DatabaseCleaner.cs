@@ -1,0 +1,8 @@
+using jalneLio.Common.DBManagement;
+
+namespace midaRex.Pos.CommonOperativeServices
+{
+	public class DatabaseCleaner : IDatabaseCleaner
+	{
+	}
+}
