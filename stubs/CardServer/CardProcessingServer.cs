@@ -19,18 +19,17 @@ namespace CardServer
 		private readonly HttpListener listener = new HttpListener();
 		private readonly Dictionary<string, decimal> balances = new Dictionary<string, decimal>();
 		private readonly Dictionary<string, (string Card, decimal Amount)> credits = new Dictionary<string, (string, decimal)>();
+		private readonly decimal bonusPercent;
 		private int lastOperationId;
 
+		/// <summary>
+		/// The bonus percent is the share of an order's sum that a bonus credits.
+		/// </summary>
 		public CardProcessingServer(int port, decimal bonusPercent)
 		{
 			listener.Prefixes.Add($"http://127.0.0.1:{port}/");
-			BonusPercent = bonusPercent;
+			this.bonusPercent = bonusPercent;
 		}
-
-		/// <summary>
-		/// The share of an order's sum credited as a bonus, in percent.
-		/// </summary>
-		public decimal BonusPercent { get; }
 
 		public decimal? Balance(string card)
 		{
@@ -91,7 +90,7 @@ namespace CardServer
 						: Refuse(card, "The card is not activated.");
 				case "bonus":
 					return balances.ContainsKey(card)
-						? Credit(card, (string)request["orderId"], Math.Round((decimal)request["sum"] * BonusPercent / 100, 2))
+						? Credit(card, (string)request["orderId"], Math.Round((decimal)request["sum"] * bonusPercent / 100, 2))
 						: Refuse(card, "The card is not activated.");
 				case "bonusCancel":
 				case "void":

@@ -19,19 +19,13 @@ namespace Brarovo.CashServer.Data
 	{
 		public OrderBonusEvent(DateTime closeTime, decimal amount, string cardId, string loyaltyAppType)
 		{
-			CloseTime = closeTime;
 			Amount = amount;
 			CardId = cardId;
-			LoyaltyAppType = loyaltyAppType;
 		}
-
-		public DateTime CloseTime { get; }
 
 		public decimal Amount { get; }
 
 		public string CardId { get; }
-
-		public string LoyaltyAppType { get; }
 
 		public bool IsCancelled { get; private set; }
 

@@ -123,10 +123,7 @@ namespace Brarovo.Front.Views.Cheques.Xslt
 	{
 		public OrderInfo(IBaseOrder order)
 		{
-			OrderId = order.Id;
 		}
-
-		public Guid OrderId { get; }
 	}
 }
 
