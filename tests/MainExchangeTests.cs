@@ -133,7 +133,7 @@ namespace Loyalty.Tests
 		}
 
 		[Fact]
-		public void MetricsAreSentThenClearedAndACancelledRequestClearsThemToo()
+		public void MetricsAreSentThenClearedACancelledRequestClearsThemTooAndARefusedOneKeepsThem()
 		{
 			Configure();
 			metrics.Add(true, TimeSpan.FromMilliseconds(30));
@@ -151,6 +151,10 @@ namespace Loyalty.Tests
 			Monitoring(((IPEndPoint)silent.LocalEndpoint).Port).SendMetricsData();
 			silent.Stop();
 			Assert.Equal(0, metrics.GetMetrics(true).Count);
+
+			metrics.Add(true, TimeSpan.FromMilliseconds(5));
+			Monitoring(FreePort()).SendMetricsData();
+			Assert.Equal(1, metrics.GetMetrics(true).Count);
 		}
 	}
 }

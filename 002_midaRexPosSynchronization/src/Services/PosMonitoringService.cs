@@ -81,12 +81,13 @@ namespace midaRex.Pos.Synchronization.Services
                     if (dtoEvents.Any())
                     {
                         client.SendData(dtoEvents, SendPosStatsMethodName);
-                        // Deletes every MonitoringEvent row, including ones the builder turned
-                        // into null and an open offline event with no End. After this,
-                        // LogOfflineFinish finds nothing to close. The delete runs only after
-                        // SendData returns. If every event builds to null, nothing is sent and
-                        // nothing is deleted.
-                        session.Query<MonitoringEvent>().Delete();
+                        // Deletes only the rows that were sent: an open offline event, which the
+                        // builder turns into null, stays for LogOfflineFinish, and rows added
+                        // meanwhile stay for the next call. The delete runs only after SendData
+                        // returns. If every event builds to null, nothing is sent and nothing is
+                        // deleted.
+                        var sentIds = posEvents.Where(posEvent => builder.Build(posEvent, posLogin, posId) != null).Select(posEvent => posEvent.Id).ToArray();
+                        session.Query<MonitoringEvent>().Where(posEvent => sentIds.Contains(posEvent.Id)).Delete();
                     }
                 });
             }
@@ -148,7 +149,8 @@ namespace midaRex.Pos.Synchronization.Services
                         return true;
                     }
 
-                    return false;
+                    Log.Error("Can't send metrics data to Main.", inner);
+                    return true;
                 });
             }
             catch (Exception exc)
@@ -189,8 +191,7 @@ namespace midaRex.Pos.Synchronization.Services
             sessionManager.RunTransacted(session =>
             {
                 var posEvent = ExistingOfflineEvent(session);
-                // Does nothing when no offline period is open, for example after SendStatsData has
-                // already deleted it.
+                // Does nothing when no offline period is open.
                 if (posEvent?.DeserializedEvent is PosOfflineEvent offlineEvent)
                 {
                     offlineEvent.End = time.ToString("s");

@@ -50,7 +50,7 @@ namespace jalneLio.Common.AspNetCore.Middleware
 
             if (string.IsNullOrWhiteSpace(corIdFromQuery) && context.Request.Headers.TryGetValue("TrnCorrelationId", out var corIdFromHeaders))
             {
-                corIdFromQuery = corIdFromHeaders.Single();
+                corIdFromQuery = (string) corIdFromHeaders;
             }
 
             // A value that is not a GUID is ignored.
