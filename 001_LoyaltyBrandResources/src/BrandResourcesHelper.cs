@@ -60,14 +60,14 @@ namespace Loyalty.Brand.Resources
         {
             // Keys keep their braces, so no key is a substring of another, and "{loyalty_pos}"
             // never matches inside "{loyalty_pos_installer}".
-            var deliveriesWithPlaceholders =
+            var placeholdersInInput =
                 Placeholders.Where(s => input.Contains(s.Key));
 
             StringBuilder result = new StringBuilder(input);
 
-            foreach (var delivery in deliveriesWithPlaceholders)
+            foreach (var placeholder in placeholdersInInput)
             {
-                result.Replace(delivery.Key, delivery.Value);
+                result.Replace(placeholder.Key, placeholder.Value);
             }
 
             return result.ToString();

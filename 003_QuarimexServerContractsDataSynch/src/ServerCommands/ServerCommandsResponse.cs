@@ -15,10 +15,10 @@ namespace Quarimex.Server.Contracts.Data.Synchronize.ServerCommands
 		/// <summary>
 		/// ResyncIntervalInSeconds is not set here. It stays 0 unless assigned afterwards.
 		/// </summary>
-		public ServerCommandsResponse(IList<ServerCommand> сommands, bool isLastVersion,
+		public ServerCommandsResponse(IList<ServerCommand> commands, bool isLastVersion,
 			string bizDomainToSync, int bizPortToSync, bool isHttpSyncPermitted)
 		{
-			Commands = сommands;
+			Commands = commands;
 			IsLastVersion = isLastVersion;
 			BizDomainToSync = bizDomainToSync;
 			BizPortToSync = bizPortToSync;

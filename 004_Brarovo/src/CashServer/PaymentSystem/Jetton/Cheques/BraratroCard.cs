@@ -25,7 +25,7 @@ namespace Brarovo.CashServer.PaymentSystem.Jetton.Cheques
             BraratroCardChequeTypes type,
             IBaseOrder order,
             string cardOwner,
-            string cardNumer,
+            string cardNumber,
             string errorString,
             string operationId,
             decimal amount,
@@ -41,7 +41,7 @@ namespace Brarovo.CashServer.PaymentSystem.Jetton.Cheques
             // The request id is stored as a string in Guid's default hyphenated form. Building the
             // card info also reads the active session and local terminal.
             cardInfo = new BraratroCardInfo(type, requestId.ToString(),
-                                        cardOwner, cardNumer, errorString, operationId, amount, chequeRows, hostTime);
+                                        cardOwner, cardNumber, errorString, operationId, amount, chequeRows, hostTime);
         }
 
         public IChequeSettings Settings

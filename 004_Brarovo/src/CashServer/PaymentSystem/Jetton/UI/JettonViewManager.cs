@@ -33,8 +33,8 @@ namespace Brarovo.CashServer.PaymentSystem.Jetton.UI
             CardDialogModel model,
             DialogValidator validator)
         {
-            var cardDialogModel = new CardDialogScreenState(model, validator);
-            return ViewManager.ShowPopupWithResult(cardDialogModel);
+            var screenState = new CardDialogScreenState(model, validator);
+            return ViewManager.ShowPopupWithResult(screenState);
         }
 
         /// <summary>
