@@ -197,7 +197,7 @@ namespace midaRex.Pos.Synchronization.Services
             {
                 // An equal start and end is allowed. Only an end before the start is rejected.
                 if (to != null && to < from)
-                    throw new InvalidOperationException($"Program end date can't be earlier than begin date.");
+                    throw new InvalidOperationException("Program end date can't be earlier than begin date.");
 
                 From = from;
                 To = to;

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.Runtime.Serialization;
 using Quarimex.Server.Contracts.Data.Synchronize.ServerCommands.Parameters;
@@ -30,7 +29,7 @@ namespace Quarimex.Server.Contracts.Data.Synchronize.ServerCommands
 			CommandParameters = new EmptyParameters();
 		}
 
-		public ServerCommand(ServerCommandType type, string message, CommandParameters commandParameters, long? revision = default(long?))
+		public ServerCommand(ServerCommandType type, string message, CommandParameters commandParameters, long? revision = null)
 		{
 			Type = type.ToString();
 			Message = message;
@@ -66,7 +65,7 @@ namespace Quarimex.Server.Contracts.Data.Synchronize.ServerCommands
 				{
 					return commandParametersJson;
 				}
-				return ((object)CommandParameters).ToJson((IEnumerable<System.Type>)null);
+				return CommandParameters.ToJson();
 			}
 			set
 			{

@@ -88,11 +88,10 @@ namespace Quarimex.Server.Contracts.Data.Synchronize.Settings
 
 		/// <summary>
 		/// Only six collections count here. A response carrying only Organization, ApiClients,
-		/// LoyaltyCounters or CustomCounterSettings is reported as empty. Each Any(x =&gt; true) is
-		/// the same as Any().
+		/// LoyaltyCounters or CustomCounterSettings is reported as empty.
 		/// </summary>
 		[IgnoreMember]
-		public bool IsNotEmpty => MarketingCampaignsNotNull.Any(m => true) || GuestCategoriesNotNull.Any(e => true) || WalletsNotNull.Any(w => true) || MarketingCampaignToWalletBindingsNotNull.Any(a => true) || ComboCategoriesNotNull.Any(k => true) || ProgramsNotNull.Any(p => true);
+		public bool IsNotEmpty => MarketingCampaignsNotNull.Any() || GuestCategoriesNotNull.Any() || WalletsNotNull.Any() || MarketingCampaignToWalletBindingsNotNull.Any() || ComboCategoriesNotNull.Any() || ProgramsNotNull.Any();
 
 		/// <summary>
 		/// Most setters are internal or protected, so deserializers use this constructor.

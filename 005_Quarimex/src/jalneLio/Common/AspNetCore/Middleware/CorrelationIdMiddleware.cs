@@ -45,12 +45,12 @@ namespace jalneLio.Common.AspNetCore.Middleware
 
             if (context.Request.Query.Keys.Contains("correlationId"))
             {
-                corIdFromQuery = (string) context.Request.Query["correlationId"];
+                corIdFromQuery = context.Request.Query["correlationId"];
             }
 
             if (string.IsNullOrWhiteSpace(corIdFromQuery) && context.Request.Headers.TryGetValue("TrnCorrelationId", out var corIdFromHeaders))
             {
-                corIdFromQuery = (string) corIdFromHeaders;
+                corIdFromQuery = corIdFromHeaders;
             }
 
             // A value that is not a GUID is ignored.
